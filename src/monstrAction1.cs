@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class monstrAction1 : MonoBehaviour {
+	
+	private float timeLife_a;
+	private float mob_timeLife=0.8f;
+	public Transform deadEffect;
+	
+	void Update () {
+		if (timeLife_a<=mob_timeLife)
+		{
+			timeLife_a+=Time.deltaTime;
+		}
+		// At 0.8 seconds the monster is replaced by deadEffect at the DeadEffectSpawn object.
+		if(timeLife_a>=mob_timeLife)
+		{
+			GameObject MobSpawn=GameObject.Find("DeadEffectSpawn");
+			Instantiate(deadEffect, MobSpawn.transform.position, transform.rotation);
+			Destroy(gameObject);
+		}
+	}
+}
