@@ -35,6 +35,7 @@ public class TriggerTests : Level
         var trigger = Place<ForceForKoika>();
         var body = trigger.gameObject.AddComponent<Rigidbody>();
         trigger.KoikaAction = Asset<AudioClip>("KoikaAction");
+        Frames(1);
         Enter(trigger, "OnTriggerStay");
         Enter(trigger, "OnTriggerStay");
         Assert.Equal(new[] { trigger.KoikaAction }, trigger.audio.Played);
@@ -104,6 +105,7 @@ public class TriggerTests : Level
         (trigger.doors4, trigger.doors5, trigger.doors6) = (doors[3].transform, doors[4].transform, doors[5].transform);
         (trigger.dor1, trigger.dor2) = (Asset<AnimationClip>("dor1"), Asset<AnimationClip>("dor2"));
         trigger.horAction = Asset<AudioClip>("horAction");
+        Frames(1);
         Enter(trigger);
         Enter(trigger);
         Assert.Equal(new[] { "dor1", "dor1", "dor1", "dor1", "dor2", "dor2" }, System.Array.ConvertAll(doors, d => d.LastPlayed));
@@ -116,6 +118,7 @@ public class TriggerTests : Level
         var trigger = Place<ViletDveri>();
         var body = trigger.gameObject.AddComponent<Rigidbody>();
         trigger.ViletDoorAction = Asset<AudioClip>("ViletDoorAction");
+        Frames(1);
         Enter(trigger);
         Enter(trigger);
         Assert.Equal(new[] { trigger.ViletDoorAction }, trigger.audio.Played);
@@ -148,6 +151,7 @@ public class TriggerTests : Level
         trigger.transform.rotation = Quaternion.Euler(0, 90, 0);
         trigger._mob = Engine.Prefab("Monster").transform;
         trigger.action = Asset<AudioClip>("action");
+        Frames(1);
         Enter(trigger);
         Enter(trigger);
         Assert.Equal(new[] { trigger.action }, trigger.audio.Played);
