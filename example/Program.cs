@@ -71,9 +71,10 @@ for (var frame = 0; frame < 720; frame++)
         Console.WriteLine($"{time}  screen: {screen = now}");
     foreach (var thing in watched)
     {
-        foreach (var clip in thing.GetComponent<AudioSource>()?.Played ?? new List<AudioClip>())
+        var source = thing.GetComponent<AudioSource>();
+        foreach (var clip in source?.Played ?? new List<AudioClip>())
             Console.WriteLine($"{time}  sound: {clip.name} from {thing.name}");
-        thing.GetComponent<AudioSource>()?.Played.Clear();
+        source?.Played.Clear();
         var animation = thing.GetComponent<Animation>();
         if (animation?.LastPlayed != null)
             Console.WriteLine($"{time}  animation: {animation.LastPlayed} on {thing.name}");
