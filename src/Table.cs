@@ -20,9 +20,8 @@ public class Table : MonoBehaviour {
 	
 	void Update ()
 	{
-		bool True=true;
  		// After the drawer opens, timeout counts up to just over 2 seconds, then stops.
- 		if (state==True&timeout<=2){
+ 		if (state&timeout<=2){
 			timeout+=Time.deltaTime;
 		}
 		
@@ -30,7 +29,7 @@ public class Table : MonoBehaviour {
 		// The first Use press opens the drawer, and state then stays true.
 		if (Input.GetButtonDown("Use")&Vector3.Distance(transform.position, Player.transform.position) < 3&!state)
 		{
-			state=True;
+			state=true;
 			animation.Play(open.name);
 		}
 		// A later Use press, at least one second after opening, takes the key and swaps
