@@ -57,8 +57,8 @@ public class lampAction : MonoBehaviour {
 			Lamp5.active=false;
 			// Sparks appear at the scene object named SparkSpawn; if it is absent, Find returns
 			// null and the next line throws.
-			GameObject MobSpawn=GameObject.Find("SparkSpawn");
-			Instantiate(SparksObject, MobSpawn.transform.position, Quaternion.identity);
+			GameObject SparkSpawn=GameObject.Find("SparkSpawn");
+			Instantiate(SparksObject, SparkSpawn.transform.position, Quaternion.identity);
 		}
 	}
 }

@@ -14,8 +14,8 @@ public class monstrAction1 : MonoBehaviour {
 		// At 0.8 seconds the monster is replaced by deadEffect at the DeadEffectSpawn object.
 		if(timeLife_a>=mob_timeLife)
 		{
-			GameObject MobSpawn=GameObject.Find("DeadEffectSpawn");
-			Instantiate(deadEffect, MobSpawn.transform.position, transform.rotation);
+			GameObject DeadEffectSpawn=GameObject.Find("DeadEffectSpawn");
+			Instantiate(deadEffect, DeadEffectSpawn.transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
 	}
