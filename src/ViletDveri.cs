@@ -12,7 +12,6 @@ public class ViletDveri : MonoBehaviour {
 	}
 	
 	void Update (){
-		GameObject Player = GameObject.FindGameObjectWithTag("Player");
 	}
 	
 	public void OnTriggerEnter(Collider other)
