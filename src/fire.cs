@@ -74,10 +74,9 @@ public class fire : MonoBehaviour {
 	
 	void Shoot(){
 		animation.Play("ShootFire");
-	 	Transform BulletClone;
 	  	// Spawns at the scene object named BulletSpawn, not at the field, and pushes the bullet
 	  	// along this object's forward.
-	  	BulletClone = (Instantiate (bullet, GameObject.Find("BulletSpawn").transform.position, Quaternion.identity) as Transform);
+	  	Transform BulletClone = Instantiate (bullet, GameObject.Find("BulletSpawn").transform.position, Quaternion.identity) as Transform;
 		BulletClone.rigidbody.AddForce(transform.forward * BulletSpeed);
 		CurAmmoCount=CurAmmoCount-1;
 		audio.PlayOneShot(Fire);
