@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class Sparks : MonoBehaviour {
 	
-	private float respawnTimer;
+	private float lifeTimer;
 	public float LifeTime=0.3f;
 	
 	void Update (){
-		respawnTimer+=Time.deltaTime;
-		if (respawnTimer>=LifeTime)
+		lifeTimer+=Time.deltaTime;
+		if (lifeTimer>=LifeTime)
 		{
-			// Deactivates the object LifeTime seconds after it starts updating; respawnTimer is
+			// Deactivates the object LifeTime seconds after it starts updating; lifeTimer is
 			// never reset.
 			active=false;
 		}

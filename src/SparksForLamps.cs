@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class SparksForLamps : MonoBehaviour {
 	
-	private float respawnTimer;
+	private float lifeTimer;
 	public Transform sparks;
 	public float LifeTime=0.4f;
 	
 	void Update (){
-		respawnTimer+=Time.deltaTime;
-		if (respawnTimer>=LifeTime)
+		lifeTimer+=Time.deltaTime;
+		if (lifeTimer>=LifeTime)
 		{
 			// Destroys the whole spawned spark object LifeTime seconds after it appears.
 			Destroy(gameObject);

@@ -2,17 +2,17 @@ using UnityEngine;
 
 public class monstrAction1 : MonoBehaviour {
 	
-	private float timeLife_a;
+	private float lifeTimer;
 	private float mob_timeLife=0.8f;
 	public Transform deadEffect;
 	
 	void Update () {
-		if (timeLife_a<=mob_timeLife)
+		if (lifeTimer<=mob_timeLife)
 		{
-			timeLife_a+=Time.deltaTime;
+			lifeTimer+=Time.deltaTime;
 		}
 		// At 0.8 seconds the monster is replaced by deadEffect at the DeadEffectSpawn object.
-		if(timeLife_a>=mob_timeLife)
+		if(lifeTimer>=mob_timeLife)
 		{
 			GameObject DeadEffectSpawn=GameObject.Find("DeadEffectSpawn");
 			Instantiate(deadEffect, DeadEffectSpawn.transform.position, transform.rotation);
