@@ -65,7 +65,7 @@ public class FlashLight : MonoBehaviour {
 			source.clip = flashLightClip;
 
 			// Turn off or turn on the light
-			LightFlash.SetActive(LightFlash.activeSelf?false:true);	
+			LightFlash.SetActive(!LightFlash.activeSelf);	
 
 			// Re-enable the light if flickering left it disabled
 			if(!light.enabled )
@@ -107,7 +107,7 @@ public class FlashLight : MonoBehaviour {
 					float randomValue = Random.value;
 
 					// Checks if the value is LE to the flicker speed, else it turns off the light
-					light.enabled = randomValue <= flickerSpeed ? true : false;
+					light.enabled = randomValue <= flickerSpeed;
 				}
 				else
 				{
